@@ -32,6 +32,12 @@ public class TitleLetter : MonoBehaviour
         }
     }
 
+    //a click lets physics take the letter
+    void clickKey()
+    {
+        r.isKinematic = false;
+    }
+
     //and get rid of it if its no longer visible
     void OnTriggerEnter2D(Collider2D col)
     {
@@ -60,7 +66,7 @@ public class TitleLetter : MonoBehaviour
                 grounded = false;
 
                 // About one jump in 200 fixed steps. Start sets the body kinematic, so no jumps
-                // happen until that is cleared.
+                // happen until a click clears that.
                 AudioManager.PlayJumpSound(false);
                 //return to normal physics props
                 r.centerOfMass = new Vector2(0, -0.5f);
