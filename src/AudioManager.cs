@@ -112,7 +112,7 @@ public class AudioManager : MonoBehaviour
 		{
 			// Starts on a hop clip (9–11); if that one is busy it retries among hit clips 1–3, and
 			// stops once 1–4 are all playing, then reuses whichever slot it last picked.
-			int num = Random.Range(9, 13);
+			int num = Random.Range(9, 12);
 			while (audioSources[num].isPlaying)
 			{
 				num = Random.Range(1, 4);
@@ -128,11 +128,11 @@ public class AudioManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Ignores soundId and always returns the music clip's length.
+	/// Returns the length of soundId's clip.
 	/// </summary>
 	public static float getLenght(int soundId)
 	{
-		return audioSources[6].audio.clip.length;
+		return audioSources[soundId].clip.length;
 	}
 
 	public static void PlaySound(int soundId)
