@@ -157,6 +157,7 @@ namespace Example
 		// The mouse goes down or up over the object, for one frame.
 		private static void Pointer(GameObject go, bool down)
 		{
+			Engine.StartPending();
 			Input.SetMouse(go.transform.position, down);
 			Engine.Frame();
 		}
