@@ -217,7 +217,7 @@ namespace Example
 
 		private static GameObject MainCamera()
 		{
-			GameObject camera = Make("Main Camera", null, 0f, 0f, "MainCamera");
+			GameObject camera = Make("MainCamera", null, 0f, 0f, "MainCamera");
 			camera.transform.position = new Vector3(0f, 0f, -10f);
 			camera.AddComponent<Camera>();
 			camera.AddComponent<TouchInput>();
