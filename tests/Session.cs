@@ -46,6 +46,21 @@ namespace Tests
 			return Engine.Lookup(path);
 		}
 
+		public static bool Active(string path)
+		{
+			return Find(path).activeInHierarchy;
+		}
+
+		public static float Motor(string path)
+		{
+			return Find(path).GetComponent<HingeJoint2D>().motor.motorSpeed;
+		}
+
+		public static Rigidbody2D Body(string path)
+		{
+			return Find(path).GetComponent<Rigidbody2D>();
+		}
+
 		/// <summary>Both sides ready by their keys, then the kick-off played out.</summary>
 		public List<string> KickOff()
 		{
