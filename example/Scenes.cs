@@ -263,8 +263,9 @@ namespace Example
 		private static void GoalFrame(string name, GameObject parent, float x)
 		{
 			GameObject goal = Make(name, parent, x, -3.5f);
-			Box(Make("Goal", goal, 0f, 0f), 0.8f, 2f).isTrigger = true;
-			goal.transform.FindChild("Goal").gameObject.AddComponent<Goal>();
+			GameObject trigger = Make("Goal", goal, 0f, 0f);
+			Box(trigger, 0.8f, 2f).isTrigger = true;
+			trigger.AddComponent<Goal>();
 			Make("GoalGraphic", goal, 0f, 0f);
 			Make("Shadow", goal, 0f, 0f).AddComponent<ShadowGoal>();
 			goal.AddComponent<GoalParent>();
@@ -319,10 +320,12 @@ namespace Example
 				}
 			}
 			// The AI trigger sits two levels below its Player.
-			Box(Make("AITrigger", torso, 2f * (x < 0f ? 1f : -1f), 0f), 3f, 3f).isTrigger = true;
-			torso.transform.FindChild("AITrigger").gameObject.AddComponent<AITrigger>();
-			Box(Make("ExtraAICol", torso, 0f, 1.5f), 1f, 1f).isTrigger = true;
-			torso.transform.FindChild("ExtraAICol").gameObject.AddComponent<ExtraAICol>();
+			GameObject aiTrigger = Make("AITrigger", torso, 2f * (x < 0f ? 1f : -1f), 0f);
+			Box(aiTrigger, 3f, 3f).isTrigger = true;
+			aiTrigger.AddComponent<AITrigger>();
+			GameObject extra = Make("ExtraAICol", torso, 0f, 1.5f);
+			Box(extra, 1f, 1f).isTrigger = true;
+			extra.AddComponent<ExtraAICol>();
 			p.AddComponent<Player>();
 		}
 	}
