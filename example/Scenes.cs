@@ -288,9 +288,11 @@ namespace Example
 			head.AddComponent<Head>();
 			Make("Hair", head, 0f, 0.2f).AddComponent<tk2dSprite>();
 			Make("Face", head, 0f, 0f, "Skin" + name).AddComponent<tk2dSprite>();
+			// The scripts turn the arms' motors on and off; the legs' motors are always on.
 			foreach (string limb in new[] { "ArmB", "ArmF", "Leg", "LegKick" })
 			{
-				Make(limb, p, 0f, limb.StartsWith("Arm") ? 0.5f : -0.5f, side).AddComponent<HingeJoint2D>();
+				HingeJoint2D joint = Make(limb, p, 0f, limb.StartsWith("Arm") ? 0.5f : -0.5f, side).AddComponent<HingeJoint2D>();
+				joint.useMotor = limb.StartsWith("Leg");
 			}
 			HingeJoint2D leg = p.transform.FindChild("Leg").GetComponent<HingeJoint2D>();
 			leg.limits = new JointAngleLimits2D { min = -60f, max = 6f };
