@@ -111,12 +111,12 @@ public class AudioManager : MonoBehaviour
 		if (PlayerPrefs.GetInt("sfxOff") != 1)
 		{
 			// Starts on a hop clip (9–11); if that one is busy it retries among hit clips 1–3, and
-			// stops once 1–4 are all playing, then reuses whichever slot it last picked.
+			// stops once 1–3 are all playing, then reuses whichever slot it last picked.
 			int num = Random.Range(9, 12);
 			while (audioSources[num].isPlaying)
 			{
 				num = Random.Range(1, 4);
-				if (audioSources[1].isPlaying && audioSources[2].isPlaying && audioSources[3].isPlaying && audioSources[4].isPlaying)
+				if (audioSources[1].isPlaying && audioSources[2].isPlaying && audioSources[3].isPlaying)
 				{
 					break;
 				}

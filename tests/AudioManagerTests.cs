@@ -1,3 +1,4 @@
+using System.Threading.Tasks;
 using UnityEngine;
 using Xunit;
 
@@ -26,6 +27,21 @@ namespace Tests
 				Assert.Equal(from + 1, game.Lines.Count);
 				Assert.StartsWith("sound: hop", game.Lines[from]);
 			}
+		}
+
+		[Fact]
+		public void PlayHopWithTheHopAndHitSlotsBusyReplaysAHitClip()
+		{
+			Session game = new Session();
+			AudioSource[] slots = Session.Find("AudioManager").GetComponents<AudioSource>();
+			foreach (int slot in new[] { 1, 2, 3, 9, 10, 11 })
+			{
+				slots[slot].clip = AudioClip.Create("busy" + slot, 88200, 1, 44100, false);
+				slots[slot].Play();
+			}
+			int from = game.Lines.Count;
+			Assert.True(Task.Run(AudioManager.PlayHop).Wait(5000));
+			Assert.Matches("^sound: busy[123]$", game.Lines[from]);
 		}
 	}
 }
