@@ -198,7 +198,7 @@ public class Player : MonoBehaviour
 		this.legJoint = this.t.FindChild("LegKick").GetComponent<HingeJoint2D>();
 		this.legMotor = this.legJoint.motor;
 		this.leg2Joint = this.t.FindChild("Leg").GetComponent<HingeJoint2D>();
-		this.leg2Motor = this.legJoint.motor;
+		this.leg2Motor = this.leg2Joint.motor;
 		this.headJoint = this.t.FindChild("Head").GetComponent<HingeJoint2D>();
 		this.armBJoint = this.t.FindChild("ArmB").GetComponent<HingeJoint2D>();
 		this.armBMotor = this.armBJoint.motor;

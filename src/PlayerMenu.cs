@@ -88,9 +88,7 @@ public class PlayerMenu : MonoBehaviour {
 		legJoint=t.FindChild("LegKick").GetComponent<HingeJoint2D>();
 		legMotor=legJoint.motor;
 		leg2Joint=t.FindChild("Leg").GetComponent<HingeJoint2D>();
-		// Copies legJoint's motor, not leg2Joint's, so leg2 starts from the kick leg's motor
-		// settings.
-		leg2Motor=legJoint.motor;
+		leg2Motor=leg2Joint.motor;
 
 		headJoint=t.FindChild("Head").GetComponent<HingeJoint2D>();
 		armBJoint=t.FindChild("ArmB").GetComponent<HingeJoint2D>();
