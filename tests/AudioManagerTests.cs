@@ -30,7 +30,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void PlayHopWithTheHopAndHitSlotsBusyReplaysAHitClip()
+		public async Task PlayHopWithTheHopAndHitSlotsBusyReplaysAHitClip()
 		{
 			Session game = new Session();
 			AudioSource[] slots = Session.Find("AudioManager").GetComponents<AudioSource>();
@@ -40,7 +40,8 @@ namespace Tests
 				slots[slot].Play();
 			}
 			int from = game.Lines.Count;
-			Assert.True(Task.Run(AudioManager.PlayHop).Wait(5000));
+			Task hop = Task.Run(AudioManager.PlayHop);
+			Assert.Same(hop, await Task.WhenAny(hop, Task.Delay(5000)));
 			Assert.Matches("^sound: busy[123]$", game.Lines[from]);
 		}
 	}
