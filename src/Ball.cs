@@ -199,7 +199,7 @@ public class Ball : MonoBehaviour
 			if (!isAmerican)
 			{
 				// Only the round balls spin the graphic, based on horizontal speed.
-				graphic.Rotate(0f, 0f, (0f - r.velocity.x) * 2f * Time.timeScale);
+				graphic.Rotate(0f, 0f, -r.velocity.x * 2f * Time.timeScale);
 			}
 		}
   else if (PlayerPrefs.GetInt("JustStarted") == 1 && PlayerPrefs.GetInt("P1Ready") == 1 && PlayerPrefs.GetInt("P2Ready") == 1)

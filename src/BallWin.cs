@@ -19,6 +19,6 @@ public class BallWin : MonoBehaviour
 
 	private void FixedUpdate()
 	{
-		graphic.Rotate(0f, 0f, (0f - r.velocity.x) * 2f * Time.timeScale);
+		graphic.Rotate(0f, 0f, -r.velocity.x * 2f * Time.timeScale);
 	}
 }

@@ -20,7 +20,7 @@ public class Button : MonoBehaviour
 		arrow = t.FindChild("Arrow").gameObject;
 		check = t.FindChild("Check").gameObject;
 		// P2 buttons are moved 20 units down and lose their arrow when AI plays P2.
-		if (((Object)base.transform).name == "Button2" || ((Object)base.transform).name == "Button2g" || ((Object)base.transform).name == "Button2p")
+		if (base.transform.name == "Button2" || base.transform.name == "Button2g" || base.transform.name == "Button2p")
 		{
 			if(PlayerPrefs.GetInt("AI") == 1)
 			{
@@ -30,7 +30,7 @@ public class Button : MonoBehaviour
  
 			isP1 = false;
 		}
-		if (((Object)base.transform).name == "Button2g" || ((Object)base.transform).name == "Button1g")
+		if (base.transform.name == "Button2g" || base.transform.name == "Button1g")
 		{
 			isG = true;
 		}
@@ -45,7 +45,7 @@ public class Button : MonoBehaviour
 		}
 		if (PlayerPrefs.GetInt("isIOS") == 1)
 		{
-			BoxCollider2D component = ((Component)base.transform).GetComponent<BoxCollider2D>();
+			BoxCollider2D component = base.transform.GetComponent<BoxCollider2D>();
    // On iPad, x is scaled by 0.87 and on iPhone5Res by 1.15; each collider width set here replaces
    // the one before and doubles the height again.
    if (PlayerPrefs.GetInt("iPad") == 1)
@@ -72,7 +72,7 @@ public class Button : MonoBehaviour
     component.size = new Vector2(7f , component.size.y * 2f);
    }
 		}
-  if(PlayerPrefs.GetInt("AI") == 1 && PlayerPrefs.GetInt("TwoButtons") == 1 && ((Object)base.transform).name == "Button1p")
+  if(PlayerPrefs.GetInt("AI") == 1 && PlayerPrefs.GetInt("TwoButtons") == 1 && base.transform.name == "Button1p")
   {
    // Mirrors Button1p opposite Button1g; Button1g must exist in the scene.
    base.transform.position = new Vector3(-GameObject.Find("Button1g").transform.position.x,base.transform.position.y,base.transform.position.z);

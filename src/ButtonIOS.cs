@@ -12,16 +12,16 @@ public class ButtonIOS : MonoBehaviour
 	{
 		t = base.transform;
 		p = t.parent;
-		s = ((Component)t).GetComponent<tk2dSprite>();
+		s = t.GetComponent<tk2dSprite>();
 		if (PlayerPrefs.GetInt("isIOS") == 1)
 		{
 			// Player-1 parents get button1 sprites and all others get button2; iPad uses the plain
 			// set and other iOS devices the Big set.
-			if (((Object)p).name == "Button1p" || ((Object)p).name == "Button1g" || ((Object)p).name == "Button1")
+			if (p.name == "Button1p" || p.name == "Button1g" || p.name == "Button1")
 			{
 				if (PlayerPrefs.GetInt("iPad") == 1)
 				{
-					if (((Object)t).name == "Up")
+					if (t.name == "Up")
 					{
 						s.SetSprite("button1ios");
 					}
@@ -30,7 +30,7 @@ public class ButtonIOS : MonoBehaviour
        s.SetSprite("button1Pressedios");
       }
 				}
-    else if (((Object)t).name == "Up")
+    else if (t.name == "Up")
     {
      s.SetSprite("button1iosBig");
     }
@@ -41,7 +41,7 @@ public class ButtonIOS : MonoBehaviour
 			}
    else if (PlayerPrefs.GetInt("iPad") == 1)
    {
-    if (((Object)t).name == "Up")
+    if (t.name == "Up")
     {
      s.SetSprite("button2ios");
     }
@@ -50,7 +50,7 @@ public class ButtonIOS : MonoBehaviour
      s.SetSprite("button2Pressedios");
     }
    }
-   else if (((Object)t).name == "Up")
+   else if (t.name == "Up")
    {
     s.SetSprite("button2iosBig");
    }
