@@ -38,11 +38,11 @@ public class AudioManager : MonoBehaviour
 		Application.ExternalEval("if(typeof(kongregateUnitySupport) != 'undefined'){ kongregateUnitySupport.initAPI('KongregateAPI', 'OnKongregateAPILoaded');}");
 		// These device flags are reset to 0 once per run; the layout scripts read them to choose
 		// sizes.
-		PlayerPrefs.SetInt("iPad", value: 0);
-		PlayerPrefs.SetInt("iPhone4Res", value: 0);
-		PlayerPrefs.SetInt("iPhone5Res", value: 0);
-		PlayerPrefs.SetInt("isIOS", value: 0);
-		PlayerPrefs.SetInt("lowend", value: 0);
+		PlayerPrefs.SetInt("iPad", 0);
+		PlayerPrefs.SetInt("iPhone4Res", 0);
+		PlayerPrefs.SetInt("iPhone5Res", 0);
+		PlayerPrefs.SetInt("isIOS", 0);
+		PlayerPrefs.SetInt("lowend", 0);
 		Application.targetFrameRate = 60;
 	}
 

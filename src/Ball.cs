@@ -64,22 +64,22 @@ public class Ball : MonoBehaviour
 		{
 			physics = t.FindChild("PhysicsBeach");
 			isAmerican = false;
-			t.FindChild("PhysicsAmerican").gameObject.SetActive(value: false);
-			t.FindChild("PhysicsEuropean").gameObject.SetActive(value: false);
+			t.FindChild("PhysicsAmerican").gameObject.SetActive(false);
+			t.FindChild("PhysicsEuropean").gameObject.SetActive(false);
 		}
 		else if (PlayerPrefs.GetInt("Ball") == 1)
 		{
 			physics = t.FindChild("PhysicsAmerican");
 			isAmerican = true;
-			t.FindChild("PhysicsEuropean").gameObject.SetActive(value: false);
-			t.FindChild("PhysicsBeach").gameObject.SetActive(value: false);
+			t.FindChild("PhysicsEuropean").gameObject.SetActive(false);
+			t.FindChild("PhysicsBeach").gameObject.SetActive(false);
 		}
 		else
 		{
 			physics = t.FindChild("PhysicsEuropean");
 			isAmerican = false;
-			t.FindChild("PhysicsAmerican").gameObject.SetActive(value: false);
-			t.FindChild("PhysicsBeach").gameObject.SetActive(value: false);
+			t.FindChild("PhysicsAmerican").gameObject.SetActive(false);
+			t.FindChild("PhysicsBeach").gameObject.SetActive(false);
 		}
 		// r and normalMat come from the chosen physics child, so everything after this step acts
 		// on that variant only.
@@ -88,22 +88,22 @@ public class Ball : MonoBehaviour
 		r.isKinematic = true;
 		graphic = physics.FindChild("BallGraphic");
 		graphicGO = graphic.gameObject;
-		graphicGO.SetActive(value: false);
+		graphicGO.SetActive(false);
 		ready = GameObject.Find("Ready");
 		info = GameObject.Find("Info");
 		modeFTF = GameObject.Find("ModeFTF");
 		modeEndless = GameObject.Find("ModeEndless");
-		modeFTF.SetActive(value: false);
-		modeEndless.SetActive(value: false);
-		info.SetActive(value: false);
+		modeFTF.SetActive(false);
+		modeEndless.SetActive(false);
+		info.SetActive(false);
 		oob = GameObject.Find("OOB");
-		oob.SetActive(value: false);
+		oob.SetActive(false);
 		// After a reset the ball respawns straight away; on a fresh start FixedUpdate waits until
 		// both players are ready.
 		if (PlayerPrefs.GetInt("JustStarted") == 0)
 		{
 			StartCoroutine(spawn());
-			ready.SetActive(value: false);
+			ready.SetActive(false);
 		}
 		// The faster top-up is used only with bbOn and without LowG: under 0.8 squared speed it
 		// adds 0.17 per step, otherwise under 0.5 it adds 0.1.
@@ -148,40 +148,40 @@ public class Ball : MonoBehaviour
 		{
 			if (PlayerPrefs.GetInt("Endless") == 1)
 			{
-				modeEndless.SetActive(value: true);
+				modeEndless.SetActive(true);
 				AudioManager.PlaySound(20);
 				yield return new WaitForSeconds(0.4f);
 			}
 			else
 			{
-				modeFTF.SetActive(value: true);
+				modeFTF.SetActive(true);
 				AudioManager.PlaySound(19);
 				yield return new WaitForSeconds(0.9f);
 			}
 		}
   else
   {
-   info.SetActive(value: true);
+   info.SetActive(true);
   }
 		// The graphic blinks in 0.1 s steps, then physics is turned on at the end, so the ball
 		// can't move during the blink.
 		yield return new WaitForSeconds(0.1f);
-		graphicGO.SetActive(value: false);
+		graphicGO.SetActive(false);
 		yield return new WaitForSeconds(0.1f);
-		graphicGO.SetActive(value: true);
+		graphicGO.SetActive(true);
 	 if (PlayerPrefs.GetInt("isIOS") == 1 && PlayerPrefs.GetInt("ReplaysOff") == 0 && PlayerPrefs.GetInt("lowend") != 1 && !Everyplay.IsRecording())
 	 {
 		Everyplay.StartRecording();
 	 }
 		AudioManager.PlaySound(14);
 		yield return new WaitForSeconds(0.1f);
-		graphicGO.SetActive(value: false);
+		graphicGO.SetActive(false);
 		yield return new WaitForSeconds(0.1f);
-		graphicGO.SetActive(value: true);
+		graphicGO.SetActive(true);
 		yield return new WaitForSeconds(0.1f);
-		graphicGO.SetActive(value: false);
+		graphicGO.SetActive(false);
 		yield return new WaitForSeconds(0.1f);
-		graphicGO.SetActive(value: true);
+		graphicGO.SetActive(true);
 		yield return new WaitForSeconds(0.1f);
 		r.isKinematic = false;
 	}
@@ -207,7 +207,7 @@ public class Ball : MonoBehaviour
    StartCoroutine(spawn());
    // JustStarted is cleared in the same step, so spawn starts only once.
    PlayerPrefs.SetInt("JustStarted", 0);
-   ready.SetActive(value: false);
+   ready.SetActive(false);
   }
 	}
 

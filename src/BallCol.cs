@@ -66,7 +66,7 @@ public class BallCol : MonoBehaviour
 		if (col.transform.tag == ball.bounds && PlayerPrefs.GetInt("OutOfBounds") != 1 && PlayerPrefs.GetInt("GameOver") != 1)
 		{
 			PlayerPrefs.SetInt("OutOfBounds", 1);
-			ball.oob.SetActive(value: true);
+			ball.oob.SetActive(true);
 			if (PlayerPrefs.GetInt("isIOS") == 0)
 			{
 				StartCoroutine(ball.resetScene(0.55f));

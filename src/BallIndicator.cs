@@ -35,12 +35,12 @@ public class BallIndicator : MonoBehaviour
 		}
   else if (b.position.y > whenShow)
   {
-   graphicsGO.SetActive(value: true);
+   graphicsGO.SetActive(true);
    t.position = new Vector3(b.position.x, t.position.y, 0f);
   }
   else
   {
-   graphicsGO.SetActive(value: false);
+   graphicsGO.SetActive(false);
   }
 	}
 }
