@@ -112,18 +112,18 @@ public class AudioManager : MonoBehaviour
 		{
 			// Starts on a hop clip (9–11); if that one is busy it retries among hit clips 1–3, and
 			// stops once 1–3 are all playing, then reuses whichever slot it last picked.
-			int num = Random.Range(9, 12);
-			while (audioSources[num].isPlaying)
+			int slot = Random.Range(9, 12);
+			while (audioSources[slot].isPlaying)
 			{
-				num = Random.Range(1, 4);
+				slot = Random.Range(1, 4);
 				if (audioSources[1].isPlaying && audioSources[2].isPlaying && audioSources[3].isPlaying)
 				{
 					break;
 				}
 			}
-			audioSources[num].volume = Random.Range(0.4f, 0.5f);
-			audioSources[num].pitch = Random.Range(0.9f, 1.1f);
-			audioSources[num].Play();
+			audioSources[slot].volume = Random.Range(0.4f, 0.5f);
+			audioSources[slot].pitch = Random.Range(0.9f, 1.1f);
+			audioSources[slot].Play();
 		}
 	}
 
@@ -159,12 +159,12 @@ public class AudioManager : MonoBehaviour
 		// Skips the sound while any hit clip is still playing, so rapid contacts don't stack.
 		if (PlayerPrefs.GetInt("sfxOff") != 1 && !audioSources[1].isPlaying && !audioSources[2].isPlaying && !audioSources[3].isPlaying)
 		{
-			int num = Random.Range(1, 4);
+			int slot = Random.Range(1, 4);
 			// vol is the ball's squared speed, so a sqrMagnitude of 25 gives volume 0.5; values of
 			// 50 and up reach full volume.
-			audioSources[num].volume = vol / 50f;
-			audioSources[num].pitch = Random.Range(0.9f, 1.1f);
-			audioSources[num].Play();
+			audioSources[slot].volume = vol / 50f;
+			audioSources[slot].pitch = Random.Range(0.9f, 1.1f);
+			audioSources[slot].Play();
 		}
 	}
 

@@ -10,25 +10,25 @@ public class Player : MonoBehaviour
 	{
 		tk2dSprite hair = this.t.FindChild("Head").FindChild("Hair").GetComponent<tk2dSprite>();
 		// The upper bound of the integer Range is exclusive, so this picks hair1 to hair11.
-		int num = UnityEngine.Random.Range(1, 12);
-		hair.SetSprite("hair" + num);
+		int hairType = UnityEngine.Random.Range(1, 12);
+		hair.SetSprite("hair" + hairType);
 		Color skinColor;
-		int num2;
+		int skinType;
 		// With bbOn, values 5 to 16 all land in the final branch, so that skin tone becomes 12 of
 		// 17 outcomes. Without bbOn the range is 0 to 5, and 0 and 1 together give the first tone
 		// a 2 in 6 chance.
 		if (PlayerPrefs.GetInt("bbOn") == 1)
 		{
-			num2 = UnityEngine.Random.Range(0, 17);
+			skinType = UnityEngine.Random.Range(0, 17);
 		}
 		else
 		{
-			num2 = UnityEngine.Random.Range(0, 6);
+			skinType = UnityEngine.Random.Range(0, 6);
 		}
 		// This default hair colour stays unless a branch below overrides it.
 		hair.color = new Color(0.28235295f, 0.21568628f, 0.15686275f, 1f);
 		float hairRoll = UnityEngine.Random.value;
-		if (num2 == 0 || num2 == 1)
+		if (skinType == 0 || skinType == 1)
 		{
 			skinColor = new Color(0.96862745f, 0.88235295f, 0.7411765f, 1f);
 			if (hairRoll < 0.25f)
@@ -48,7 +48,7 @@ public class Player : MonoBehaviour
 				hair.color = new Color(0.9647059f, 0.84313726f, 0.31764707f, 1f);
 			}
 		}
-		else if (num2 == 2)
+		else if (skinType == 2)
 		{
 			skinColor = new Color(0.92941177f, 0.7176471f, 0.43529412f, 1f);
 			if (hairRoll < 0.25f)
@@ -68,7 +68,7 @@ public class Player : MonoBehaviour
 				hair.color = new Color(0.9647059f, 0.84313726f, 0.31764707f, 1f);
 			}
 		}
-		else if (num2 == 3)
+		else if (skinType == 3)
 		{
 			skinColor = new Color(0.95686275f, 0.7764706f, 0.56078434f, 1f);
 			if (hairRoll < 0.33f)
@@ -84,7 +84,7 @@ public class Player : MonoBehaviour
 				hair.color = new Color(0.4627451f, 0.28235295f, 0.1764706f, 1f);
 			}
 		}
-		else if (num2 == 4)
+		else if (skinType == 4)
 		{
 			skinColor = new Color(0.83137256f, 0.6431373f, 0.4745098f, 1f);
 			if (hairRoll < 0.2f)
@@ -145,19 +145,19 @@ public class Player : MonoBehaviour
 		{
 			this.isG = true;
 		}
-		Transform transform;
+		Transform button;
 		// inverter is +1 for P1 and -1 for P2. It mirrors every motor speed so both sides kick
 		// toward the opponent.
 		if (PlayerPrefs.GetInt("TwoButtons") == 0)
 		{
 			if (this.isP1)
 			{
-				transform = GameObject.Find("Button1").transform;
+				button = GameObject.Find("Button1").transform;
 				this.inverter = 1f;
 			}
 			else
 			{
-				transform = GameObject.Find("Button2").transform;
+				button = GameObject.Find("Button2").transform;
 				this.inverter = -1f;
 			}
 		}
@@ -165,27 +165,27 @@ public class Player : MonoBehaviour
 		{
 			if (this.isP1)
 			{
-				transform = GameObject.Find("Button1p").transform;
+				button = GameObject.Find("Button1p").transform;
 				this.inverter = 1f;
 			}
 			else
 			{
-				transform = GameObject.Find("Button2p").transform;
+				button = GameObject.Find("Button2p").transform;
 				this.inverter = -1f;
 			}
 		}
 		else if (this.isP1)
 		{
-			transform = GameObject.Find("Button1g").transform;
+			button = GameObject.Find("Button1g").transform;
 			this.inverter = 1f;
 		}
 		else
 		{
-			transform = GameObject.Find("Button2g").transform;
+			button = GameObject.Find("Button2g").transform;
 			this.inverter = -1f;
 		}
-		this.buttonUp = transform.FindChild("Up").gameObject;
-		this.buttonDown = transform.FindChild("Down").gameObject;
+		this.buttonUp = button.FindChild("Up").gameObject;
+		this.buttonDown = button.FindChild("Down").gameObject;
 		this.buttonUp.SetActive(true);
 		this.buttonDown.SetActive(false);
 		this.torsoT = this.t.FindChild("Torso");
@@ -274,12 +274,12 @@ public class Player : MonoBehaviour
 		}
 		// Gives a spin of 2 to 3 in a random direction. Dividing by fixedDeltaTime scales it per
 		// physics step, for example 2.5 / 0.02 = 125.
-		float num = UnityEngine.Random.Range(2f, 3f);
+		float spinAmount = UnityEngine.Random.Range(2f, 3f);
 		if (UnityEngine.Random.value < 0.5f)
 		{
-			num *= -1f;
+			spinAmount *= -1f;
 		}
-		this.torso.AddTorque(num / Time.fixedDeltaTime);
+		this.torso.AddTorque(spinAmount / Time.fixedDeltaTime);
 	}
 
 	public void pressKey()
@@ -355,14 +355,14 @@ public class Player : MonoBehaviour
 			{
 				AudioManager.PlayJumpSound(this.isG);
 			}
-			float num = -5f;
+			float jumpTorque = -5f;
 			if (!this.isP1)
 			{
-				num *= -1f;
+				jumpTorque *= -1f;
 			}
 			this.jump2delay = Player.jump2delayMax;
 			this.doJump(true);
-			this.torso.AddTorque(num / Time.fixedDeltaTime);
+			this.torso.AddTorque(jumpTorque / Time.fixedDeltaTime);
 			this.grounded = false;
 			this.jumped = true;
 			this.jumpLimiter = Player.jumpLimiterMax;
@@ -376,26 +376,26 @@ public class Player : MonoBehaviour
 	/// </summary>
 	private void doJump(bool first)
 	{
-		float num;
+		float power;
 		if (this.isG)
 		{
-			num = this.jumpPower1;
+			power = this.jumpPower1;
 		}
 		else
 		{
-			num = this.jumpPower2;
+			power = this.jumpPower2;
 		}
 		if (first)
 		{
-			num *= 0.75f;
+			power *= 0.75f;
 		}
 		else
 		{
-			num *= 0.25f;
+			power *= 0.25f;
 		}
 		// The direction is the average of the torso's up and world up, weighted 1.3 to 1.2, so a
 		// tilted body still jumps mostly upward.
-		this.torso.AddForce((this.torsoT.up * 1.3f + Vector3.up * 1.2f) / 2f * num / Time.fixedDeltaTime);
+		this.torso.AddForce((this.torsoT.up * 1.3f + Vector3.up * 1.2f) / 2f * power / Time.fixedDeltaTime);
 	}
 
 	/// <summary>

@@ -257,13 +257,13 @@ public class PlayerMenu : MonoBehaviour {
 				AudioManager.PlayJumpSound(isG);
 			}
 			// Fixed -5 torque for P1 and +5 for P2, independent of the TwoButtons setting.
-			float inverter2=-5;
+			float jumpTorque=-5;
 			if (!isP1){
-				inverter2=inverter2*-1;
+				jumpTorque=jumpTorque*-1;
 			}
 			jump2delay=jump2delayMax;
 			doJump(true);
-			torso.AddTorque(inverter2/Time.fixedDeltaTime);
+			torso.AddTorque(jumpTorque/Time.fixedDeltaTime);
 			grounded=false;
 			jumped=true;
 		}
