@@ -489,7 +489,8 @@ public class Player : MonoBehaviour
 	private float com2;
 
 	/// <summary>
-	/// This is public, and nothing shown here sets it to true. A jump only happens once it is true.
+	/// Set by Grounder while the player touches anything but the ball. A jump only happens once it
+	/// is true.
 	/// </summary>
 	public bool grounded;
 
